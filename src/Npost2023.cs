@@ -31,6 +31,7 @@ public class Npost2023 : MonoBehaviour
     void Start()
     {
         mat = new Material(shader);
+        SetPostParams();
     }
 
     /// <summary>
@@ -84,6 +85,7 @@ public class Npost2023 : MonoBehaviour
     private void OnRenderImage(RenderTexture source, RenderTexture destination)
     {
         source.filterMode = FilterMode.Point;
+        if (editParams) SetPostParams_f();
         for (int i = 0; i < _p.Length; i++)
         {
             // Each frame every entry closes _sp of its remaining gap to _p_f. With _sp 0.5 and a

@@ -213,7 +213,7 @@ public class OreMain : MonoBehaviour {
 		// Ease slot 1 drives the camera zoom, so every state change zooms from 4.84 to 5 over 60
 		// frames.
 		oGUICam.orthographicSize = em.GetVal(1);
-		if(em.GetVal(4)>0)oGUI.fade(em.GetVal(4));
+		if(em.GetVal(5)>0)oGUI.fade(em.GetVal(5));
 		if(subState == SubState.fadeOut){
 			fadeOutFrm--;
 			// A value of 1 switches on the very next UpdateFade call, since it is decremented

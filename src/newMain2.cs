@@ -124,6 +124,7 @@ public class newMain2 : MonoBehaviour
         p1_anmCnt = 0;
          if(a_id>=62)a_id -= 61 ;
         switch(a_id){case 4:case 15:case 18:case 32:case 41:  case 50:a_id++ ;break ;}
+	    if(a_id == 0)a_id = 1 ;
 	    p_a["a" + a_id].speed = a_sp;
 	    p_a.CrossFade("a" + a_id, a_fadetime);
     }
@@ -134,6 +135,7 @@ public class newMain2 : MonoBehaviour
           break;
         }
         if(a_id >= 61)a_id  = 1;
+	    if(a_id == 0)a_id = 1 ;
 	    r_a["a" + a_id].speed = a_sp;
 	    r_a.CrossFade("a" + a_id, a_fadetime);
     }

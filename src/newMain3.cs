@@ -125,6 +125,7 @@ public class newMain3 : MonoBehaviour
          if(a_id>=62)a_id -= 61 ;
         switch(a_id){case 4:case 15:case 18:case 32:case 41:  case 50:a_id++ ;break ;}
 		     Debug.Log("p_anim : "+a_id + "  :  "+a_fadetime);
+	    if(a_id == 0)a_id = 1 ;
 	    p_a["a" + a_id].speed = a_sp;
 	    p_a.CrossFade("a" + a_id, a_fadetime);
     }
@@ -137,6 +138,7 @@ public class newMain3 : MonoBehaviour
         // Runs after the shift, so 61 becomes 65 and then a1.
         if(a_id >= 61)a_id  = 1;
 		     Debug.Log("r_anim : "+a_id + "  :  "+a_fadetime);
+	    if(a_id == 0)a_id = 1 ;
 	    r_a["a" + a_id].speed = a_sp;
 	    r_a.CrossFade("a" + a_id, a_fadetime);
     }

@@ -203,6 +203,7 @@ public class newMain4 : MonoBehaviour {
         break;
     }
     Debug.Log("p_anim : " + a_id + "  :  " + a_fadetime  );
+    if ( a_id == 0 ) a_id = 1;
     p_a[ "a" + a_id ].speed = a_sp ;
     p_a.CrossFade( "a" + a_id  , a_fadetime );
   }
@@ -232,6 +233,7 @@ public class newMain4 : MonoBehaviour {
     if ( a_id >= 61 ) a_id = 1 ;
     Debug.Log("r_anim : " + a_id + "  :  " + a_fadetime  );
 
+    if ( a_id == 0 ) a_id = 1;
     r_a[ "a" + a_id ].speed = a_sp ;
     r_a.CrossFade( "a" + a_id  , a_fadetime );
   }

@@ -190,6 +190,7 @@ public class newMain5 : MonoBehaviour {
         break;
     }
     Debug.Log("p_anim : " + a_id + "  :  " + a_fadetime  );
+    if ( a_id == 0 ) a_id = 1;
     p1_a[ "a" + a_id ].speed = a_sp ;
     p1_a.CrossFade( "a" + a_id  , a_fadetime );
   }
@@ -218,6 +219,7 @@ public class newMain5 : MonoBehaviour {
     if ( a_id >= 61 ) a_id = 1 ;
     Debug.Log("r_anim : " + a_id + "  :  " + a_fadetime  );
 
+    if ( a_id == 0 ) a_id = 1;
     p2_a[ "a" + a_id ].speed = a_sp ;
     p2_a.CrossFade( "a" + a_id  , a_fadetime );
   }

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using OreHelper;
+using static OreHelper;
 
 /// <summary>
 /// Drives the whole scene each frame: two wandering, chasing characters, a shared special motion
@@ -313,8 +313,8 @@ public class newMain6 : MonoBehaviour
 
             float ib = Random.Range(0.33f, 2f);
 
-            p1_anim(21, 0.66f, ib);
-            p2_anim(21, 0.66f, ib);
+            p1_anim(ia, 0.66f, ib);
+            p2_anim(ia, 0.66f, ib);
 
             // While the special mode is on, all random behaviour is suspended. The characters only
             // keep turning toward each other.
@@ -569,6 +569,7 @@ public class newMain6 : MonoBehaviour
 
         Debug.Log("p_anim : " + a_id + "  :  " + a_fadetime);
 
+        if(a_id == 0) a_id = 1;
         p1_a["a" + a_id].speed = a_sp;
 
         p1_a.CrossFade("a" + a_id, a_fadetime);
@@ -594,6 +595,7 @@ public class newMain6 : MonoBehaviour
         if(a_id >= 61) a_id = 1;
 
         Debug.Log("r_anim : " + a_id + "  :  " + a_fadetime);
+        if(a_id == 0) a_id = 1;
         p2_a["a" + a_id].speed = a_sp;
 
         p2_a.CrossFade("a" + a_id, a_fadetime);

@@ -860,6 +860,8 @@ public class newMain7 : MonoBehaviour
                 // the line between the fighters, with up to ±0.2 of jitter per axis. The int Range
                 // gives an impulse strength of 8 to 49.
                 GameObject tamaTama = (GameObject)Instantiate(abo, Camera.main.transform.position + new Vector3(0f,8f,0f), Quaternion.identity);
+                aboNum ++;
+                tamaTama.name = "abo" + aboNum;
 
                 Vector3 bV = (Vector3.Lerp(p1.transform.position , p2.transform.position, UnityEngine.Random.Range(0.0f,1.0f)) - tamaTama.transform.position).normalized;
                 tamaTama.GetComponent<Rigidbody>().AddForce((bV + new Vector3(UnityEngine.Random.Range(-0.2f,0.2f),UnityEngine.Random.Range(-0.2f,0.2f), UnityEngine.Random.Range(-0.2f,0.2f)))* (UnityEngine.Random.Range(8,50)),ForceMode.Impulse);
