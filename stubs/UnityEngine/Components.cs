@@ -46,8 +46,7 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		readonly Dictionary<string, object> values = new Dictionary<string, object>();
-		public Shader shader { get; }
-		public Material(Shader shader) { this.shader = shader; }
+		public Material(Shader shader) { }
 		public void SetFloatArray(string name, float[] values) { this.values[name] = (float[])values.Clone(); }
 		public void SetVector(string name, Vector4 value) { values[name] = value; }
 		public float[] GetFloatArray(string name) => values.TryGetValue(name, out object v) ? (float[])v : null;
