@@ -21,7 +21,7 @@ public static class Scenes {
 			return Current = Worm(new GameObject("oya"));
 		}
 		if (script == "Npost2023" || script == "posttes1_4") {
-			MonoBehaviour effect = (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(MainCamera(), null);
+			MonoBehaviour effect = Add(MainCamera(), type);
 			type.GetField("shader").SetValue(effect, new Shader());
 			return Current = effect;
 		}
@@ -30,7 +30,7 @@ public static class Scenes {
 		gui.AddComponent<Renderer>().sharedMaterial = new Material(new Shader());
 		new GameObject("oreGUICam").AddComponent<Camera>().orthographicSize = 5;
 		if (script != "OreMain") Fighters();
-		Current = (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(new GameObject(script), null);
+		Current = Add(new GameObject(script), type);
 		if (Current is newMain7 nm7) {
 			Worm(new GameObject("worm_oya"));
 			nm7.inu = new GameObject("inu");
@@ -52,6 +52,10 @@ public static class Scenes {
 			nm7.unko_frac.AddComponent<fracObj>();
 		}
 		return Current;
+	}
+
+	static MonoBehaviour Add(GameObject go, System.Type type){
+		return (MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(go, null);
 	}
 
 	static GameObject MainCamera(){
