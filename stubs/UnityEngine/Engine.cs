@@ -159,10 +159,15 @@ namespace UnityEngine
 			}
 		}
 
+		// Each script type's methods by name, looked up once.
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+
 		static void Invoke(MonoBehaviour m, string name, params object[] args)
 		{
-			MethodInfo method = m.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-				.FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
+			(Type, string) key = (m.GetType(), name);
+			if (!methods.TryGetValue(key, out MethodInfo method))
+				methods[key] = method = key.Item1.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+					.FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
 			if (method == null) return;
 			try
 			{
