@@ -77,9 +77,8 @@ public class GenerateWorm : MonoBehaviour
             {
                 node = (GameObject)Instantiate(body, prefabNode.transform.position, prefabNode.transform.rotation);
             }
-			// This overwrites the head_size scale applied above, so every node ends up scaled to
-			// dm_fat.
-			node.transform.localScale = new Vector3(dm_fat,dm_fat,dm_fat);
+			// Every node is scaled to dm_fat, and the head by head_size on top of it.
+			node.transform.localScale = new Vector3(dm_fat,dm_fat,dm_fat) * (i == 0 ? head_size : 1f);
             node.transform.parent = prefabNode.transform;
 
             // Node 0 is joined to the anchor and every other node to its predecessor, forming a
@@ -129,6 +128,7 @@ public class GenerateWorm : MonoBehaviour
             cj.angularYLimit = sj;
             cj.angularZLimit = sj;
             cj.highAngularXLimit = sj;
+            sj.limit = -angularLimit;
             cj.lowAngularXLimit = sj;
 
             cj.xMotion = ConfigurableJointMotion.Limited;
@@ -147,13 +147,12 @@ public class GenerateWorm : MonoBehaviour
 	// Update is called once per frame
 	void Update () {
 		mainCnt ++;
-		// Every 400 frames the bite mode may toggle; the second check can undo a toggle just made
-		// in the first.
+		// Every 400 frames the bite mode may toggle, once.
 		if(mainCnt%400==0){
 			if(dragomMode==1){
 				if(Random.Range(0,100)>=80)dragomMode = 0;
 			}
-			if(dragomMode==0){
+			else if(dragomMode==0){
 				if(Random.Range(0,100)>=80)dragomMode = 1;
 			}
 		}

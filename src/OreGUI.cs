@@ -2691,9 +2691,8 @@ public class OreGUI : MonoBehaviour {
 
 	public void drawTime2(int scoreint, float sc_nw, float sc_sp, float stg_y, System.TimeSpan ts){
 		
-		// D2 on milliseconds gives three characters from 100 ms up. Only the first six characters
-		// of str are consumed.
-		string str = ts.Minutes.ToString("D2") + ts.Seconds.ToString("D2") + ts.Milliseconds.ToString("D2");
+		// Milliseconds are shown as hundredths, so str always has six characters.
+		string str = ts.Minutes.ToString("D2") + ts.Seconds.ToString("D2") + (ts.Milliseconds / 10).ToString("D2");
 		
 
 		
@@ -2743,7 +2742,7 @@ public class OreGUI : MonoBehaviour {
 		
 		float ratio = 4.0f;
 
-		string str = ts.Minutes.ToString("D2") + ts.Seconds.ToString("D2") + ts.Milliseconds.ToString("D2");
+		string str = ts.Minutes.ToString("D2") + ts.Seconds.ToString("D2") + (ts.Milliseconds / 10).ToString("D2");
 	
 		
 		float asp = ((float)Screen.width / (float)Screen.height) * 10.0f;
@@ -2802,7 +2801,7 @@ public class OreGUI : MonoBehaviour {
 		
 		float ratio = 4.0f;
 		
-		string str = ts.Minutes.ToString("D2") + ts.Seconds.ToString("D2") + ts.Milliseconds.ToString("D2");
+		string str = ts.Minutes.ToString("D2") + ts.Seconds.ToString("D2") + (ts.Milliseconds / 10).ToString("D2");
 		
 		
 		float asp = ((float)Screen.width / (float)Screen.height) * 10.0f;
@@ -2868,9 +2867,8 @@ public class OreGUI : MonoBehaviour {
 	public void drawTime4nnn1(float sca, float sp, float y, System.TimeSpan ts, Color col = new Color())
 	{
 		int startTexID = 0;
-		// Builds "mm:ss.ff" with the kerned font starting at region 0. Substring(0, 8) cuts off a
-		// third millisecond digit when milliseconds are 100 or more.
-		string str = ts.Minutes.ToString("D2") +":"+ ts.Seconds.ToString("D2") + "." + ts.Milliseconds.ToString("D2");
+		// Builds "mm:ss.ff" with the kerned font starting at region 0, hundredths after the dot.
+		string str = ts.Minutes.ToString("D2") +":"+ ts.Seconds.ToString("D2") + "." + (ts.Milliseconds / 10).ToString("D2");
 
 		str = str.Substring(0,8);
 
@@ -2910,7 +2908,7 @@ public class OreGUI : MonoBehaviour {
 		
 		float ratio = 4.0f;
 		
-		string str = ts.Minutes.ToString("D2") + ts.Seconds.ToString("D2") + ts.Milliseconds.ToString("D2");
+		string str = ts.Minutes.ToString("D2") + ts.Seconds.ToString("D2") + (ts.Milliseconds / 10).ToString("D2");
 		
 		
 		float asp = ((float)Screen.width / (float)Screen.height) * 10.0f;
@@ -3030,8 +3028,8 @@ public class OreGUI : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Six of the seven characters are drawn, since the loop runs len+1 times with two of those
-	/// steps being separators. Digits come from regions 10–19 and both separators from region 20.
+	/// Six digits (minutes, seconds, hundredths) with a separator after the second and the fourth,
+	/// steps 0 to len+1. Digits come from regions 10–19 and both separators from region 20.
 	/// </summary>
 	public void drawTime6(int scoreint, float sc_nw, float sc_sp, float stg_y, System.TimeSpan ts){
 		
@@ -3053,7 +3051,7 @@ public class OreGUI : MonoBehaviour {
 		int j = 0;
 		int pos = 0;
 		
-		for(int i = 1; i <= (len + 1) ; i++){
+		for(int i = 0; i <= (len + 1) ; i++){
 			if(i == (len-1)){
 				p = asp*sc_nw*0.370370368f;
 				j = 20;
@@ -3269,7 +3267,7 @@ public class OreGUI : MonoBehaviour {
 	/// screen is mapped to a view 10 units tall centred on 0, which matches an orthographic camera
 	/// of size 5 at the origin.
 	/// </summary>
-	public bool touch_chkN(int pln_id, float atari_hosei = 0.0f, float atari_hosei2 = 0.0f){
+	public bool touch_chkN(int pln_id, float atari_hosei = 1.0f, float atari_hosei2 = 0.0f){
 		//タッチ判定
 
 		float x;
@@ -3286,9 +3284,8 @@ public class OreGUI : MonoBehaviour {
 		float wid = Mathf.Abs(vertices[btnID[pln_id] * 4 ].x - vertices[btnID[pln_id] * 4 + 1].x);
 		float hei = Mathf.Abs(vertices[btnID[pln_id] * 4 ].y - vertices[btnID[pln_id] * 4 + 1].y);
 
-		// Each side moves out by (atari_hosei-1) times the size, plus atari_hosei2. 1.0 is the
-		// drawn box, and 1.2 widens each side by 20%. The default 0 shrinks each side by a full
-		// size, so nothing can hit unless atari_hosei2 makes up for it.
+		// Each side moves out by (atari_hosei-1) times the size, plus atari_hosei2. 1.0, the
+		// default, is the drawn box, and 1.2 widens each side by 20%.
 		if(x >= vertices[btnID[pln_id] * 4 + 1].x - (atari_hosei - 1.0f) * wid - atari_hosei2 &&
           	  x <= vertices[btnID[pln_id] * 4 ].x + (atari_hosei - 1.0f) * wid + atari_hosei2 &&
 		   y >= vertices[btnID[pln_id] * 4 + 1].y - (atari_hosei - 1.0f) * hei - atari_hosei2 &&

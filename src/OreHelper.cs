@@ -510,9 +510,9 @@ public class OreHelper : MonoBehaviour
 		List<Vector3> points = new List<Vector3>();
 		points.Add(controlPoints[0]);
 		// _t in 0..1 is spread over the original point count n. For example, n = 4 and _t = 0.6
-		// give span 2 at local t 0.4. _t = 1 gives span n, which matches no span, so the method
-		// falls through to Vector3.zero.
+		// give span 2 at local t 0.4. _t = 1 is the end of the last span, n - 1, at local t 1.
 		int segment_ = (int)(_t / (1f / tmp.Length));
+		if (segment_ >= tmp.Length) segment_ = tmp.Length - 1;
 		float dt_ = (_t*tmp.Length) - segment_;
 		for (int segment = 0; segment < controlPoints.Length - vertexCountDiff; segment++) {
 			if (!CheckBoundary(segment)) {
@@ -688,9 +688,9 @@ public Vector3 OreCatmullP (Vector3[] controlPoints, float _t){
 		List<Vector3> points = new List<Vector3>();
 		points.Add(controlPoints[0]);
 		// _t in 0..1 is spread over the n - 1 spans. For example, 5 points and _t = 0.6 give span
-		// 2 at local t 0.4. _t = 1 gives span n - 1, which matches no span, so the result is
-		// Vector3.zero.
+		// 2 at local t 0.4. _t = 1 is the end of the last span, n - 2, at local t 1.
 		int segment_ = (int)(_t / (1f / (controlPoints.Length-1)));
+		if (segment_ >= controlPoints.Length - 1) segment_ = controlPoints.Length - 2;
 		float dt_ = (_t*(controlPoints.Length-1)) - segment_;
 
 		for (int segment = 0; segment < controlPoints.Length - vertexCountDiff; segment++) {

@@ -65,15 +65,15 @@ public class newMain2 : MonoBehaviour
         if(dummyCnt%400 < 200) {
 		r.transform.LookAt(p.transform.position);
 		r.transform.localRotation = Quaternion.Euler (new Vector3(0,r.transform.eulerAngles.y,0));
-		// Eases pitch and roll one 120th of the way to 0 each frame.
-		dm_1 += (0 - dm_1)/120;dm_3 += (0 - dm_3)/120;
+		// Eases pitch and roll one 120th of the way to 0 each frame, the shorter way round.
+		dm_1 = Easing.clerp(dm_1, 0, 1f/120);dm_3 = Easing.clerp(dm_3, 0, 1f/120);
 		p.transform.localRotation = Quaternion.Euler (dm_1,dm_2,dm_3);
 		// Reading back from the transform wraps angles into 0..360, so a tilt of -5 comes back as
-		// 355 and then eases down from there.
+		// 355 and then eases up to 360.
 		dm_1 = p.transform.eulerAngles.x ;dm_2 = p.transform.eulerAngles.y;
 		dm_3 = p.transform.eulerAngles.z ;
         }else if(dummyCnt%400 > 250) {
-		dm_1 += (0 - dm_1)/80;dm_3 += (0 - dm_3)/80;
+		dm_1 = Easing.clerp(dm_1, 0, 1f/80);dm_3 = Easing.clerp(dm_3, 0, 1f/80);
 		p.transform.localRotation = Quaternion.Euler (dm_1,dm_2,dm_3);
        } else {
 

@@ -149,7 +149,7 @@ public class newMain6 : MonoBehaviour
             }
            
             //at_random
-            if(Random.Range(3, 0) == 0)
+            if(Random.Range(0, 3) == 0)
             {
                 p1_anim(Random.Range(0, 62), Random.Range(0.1f, 0.33f), Random.Range(0.5f, 2.5f));
             }
@@ -188,7 +188,7 @@ public class newMain6 : MonoBehaviour
             {
                 p1.GetComponent<Rigidbody>().AddForce((Vector3.zero - p1.transform.position).normalized * Random.Range(3f, 11f), ForceMode.Impulse);
 
-                if(Random.Range(3, 0) == 0)
+                if(Random.Range(0, 3) == 0)
                 {
                     p1_anim(Random.Range(0, 62), Random.Range(0.1f, 0.5f), Random.Range(0.33f, 1.5f));
                 }
@@ -247,7 +247,7 @@ public class newMain6 : MonoBehaviour
             }
            
             //at_random
-            if(Random.Range(3, 0) == 0)
+            if(Random.Range(0, 3) == 0)
             {
                 p2_anim(Random.Range(0, 62), Random.Range(0.1f, 0.33f), Random.Range(0.5f, 2.5f));
             }
@@ -279,7 +279,7 @@ public class newMain6 : MonoBehaviour
             {
                 p2.GetComponent<Rigidbody>().AddForce((Vector3.zero - p2.transform.position).normalized * Random.Range(3f, 11f), ForceMode.Impulse);
 
-                if(Random.Range(3, 0) == 0)
+                if(Random.Range(0, 3) == 0)
                 {
                     p2_anim(Random.Range(0, 62), Random.Range(0.1f, 0.5f), Random.Range(0.33f, 1.5f));
                 }
@@ -599,6 +599,7 @@ public class newMain6 : MonoBehaviour
         p2_a["a" + a_id].speed = a_sp;
 
         p2_a.CrossFade("a" + a_id, a_fadetime);
+        p2_nowanim = a_id;
     }
 
     public void CalcAsp()

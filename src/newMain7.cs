@@ -206,6 +206,7 @@ public class newMain7 : MonoBehaviour
 
         UpdateCamera();
         if(Input.GetButtonDown("reset")){
+            Time.timeScale = 1f;
             Application.LoadLevel(Application.loadedLevel);
         }
 
@@ -530,7 +531,7 @@ public class newMain7 : MonoBehaviour
 
 
 
-                if(UnityEngine.Random.Range(3,0) == 0){
+                if(UnityEngine.Random.Range(0,3) == 0){
                      p1_anim(UnityEngine.Random.Range(1, 62), UnityEngine.Random.Range(0.1f,0.33f),UnityEngine.Random.Range(0.5f,2.5f));
                 }
 
@@ -575,7 +576,7 @@ public class newMain7 : MonoBehaviour
                     if(UnityEngine.Random.Range(0,25) == 0){//落下しそうだったらなんかやんね
                         p1.GetComponent<Rigidbody>().AddForce((Vector3.zero - p1.transform.position).normalized * UnityEngine.Random.Range(3f,11f), ForceMode.Impulse);
 
-                        if(UnityEngine.Random.Range(3,0) == 0){
+                        if(UnityEngine.Random.Range(0,3) == 0){
                              p1_anim(UnityEngine.Random.Range(1, 62), UnityEngine.Random.Range(0.1f,0.5f),UnityEngine.Random.Range(0.33f,1.5f));
                         }
 
@@ -654,7 +655,7 @@ public class newMain7 : MonoBehaviour
 
 
 
-                if(UnityEngine.Random.Range(3,0) == 0){
+                if(UnityEngine.Random.Range(0,3) == 0){
                      p2_anim(UnityEngine.Random.Range(1, 62), UnityEngine.Random.Range(0.1f,0.33f),UnityEngine.Random.Range(0.5f,2.5f));
                 }
 
@@ -692,7 +693,7 @@ public class newMain7 : MonoBehaviour
                 if(p2_yaruki > 60 && dist >= 28.0f){
                     if(UnityEngine.Random.Range(0,25) == 0){//落下しそうだったらなんかやんね
                         p2.GetComponent<Rigidbody>().AddForce((Vector3.zero - p2.transform.position).normalized * UnityEngine.Random.Range(3f,11f), ForceMode.Impulse);
-                        if(UnityEngine.Random.Range(3,0) == 0){
+                        if(UnityEngine.Random.Range(0,3) == 0){
                              p2_anim(UnityEngine.Random.Range(1, 62), UnityEngine.Random.Range(0.1f,0.5f),UnityEngine.Random.Range(0.33f,1.5f));
                         }
                     }
@@ -1284,8 +1285,8 @@ public class newMain7 : MonoBehaviour
 
             p1_a.CrossFade("a"+a_id, a_fadetime);
 
-            // The AI reads p1_nowanim to tell whether a punch (30 to 36) is playing. p2 keeps no
-            // matching value.
+            // The AI reads p1_nowanim to tell whether a punch (30 to 36) is playing; p2_anim keeps
+            // p2_nowanim the same way.
             p1_nowanim = a_id;
 
 
@@ -1343,6 +1344,7 @@ public class newMain7 : MonoBehaviour
             p2_a["a"+a_id].speed = a_sp;
 
             p2_a.CrossFade("a"+a_id, a_fadetime);
+            p2_nowanim = a_id;
 
         }
 

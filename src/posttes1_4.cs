@@ -23,6 +23,10 @@ public class posttes1_4 : MonoBehaviour
     /// values mean slower drift.
     /// </summary>
     float popo = 90;
+    void OnDestroy()
+    {
+        Destroy(mat);
+    }
     void Start()
     {
         mat = new Material(shader);

@@ -68,6 +68,18 @@ public class FighterTests {
 		Assert.Equal(0, (int)Get(nm7, "p2_score"));
 	}
 
+	[Fact]
+	public void ResetDuringTheFortuneStartsAgainWithTimeRunning(){
+		Playing();
+		GameObject.Find("p1_02").transform.position = new Vector3(40, -29, 0);
+		Engine.Step();
+		Assert.Equal(0f, Time.timeScale);
+		Engine.PressButton("reset");
+		Engine.Step();
+		Assert.Equal(0, ((newMain7)Scenes.Current).state);
+		Assert.Equal(1f, Time.timeScale);
+	}
+
 	// Seeds Random so that its next Range(0, 100) gives rr.
 	static void SeedFor(int rr){
 		for (int seed = 0; ; seed++) {
@@ -144,7 +156,9 @@ public class FighterTests {
 			Assert.False(body.useGravity);
 			Assert.Equal(worm.drag, body.drag);
 			Assert.Equal(i == 0 ? worm.headMass : worm.bodyMass, body.mass);
-			Assert.Same(before, node.GetComponent<ConfigurableJoint>().connectedBody);
+			ConfigurableJoint joint = node.GetComponent<ConfigurableJoint>();
+			Assert.Same(before, joint.connectedBody);
+			Assert.Equal(-joint.highAngularXLimit.limit, joint.lowAngularXLimit.limit);
 			before = body;
 		}
 		Assert.Same(GameObject.Find("worm_node_0").transform, GameObject.Find("head(Clone)").transform.parent);
@@ -166,6 +180,23 @@ public class FighterTests {
 		}
 		Assert.Equal(4, specials.Count);
 		Assert.Contains(specials, clip => clip != "a21");
+	}
+
+	// Close to the other fighter, p2 leaves a punch (30 to 36) now and then, as p1 does. A drive
+	// of 60 for both rules out the other clip changes but a new mood or the special move.
+	[Theory]
+	[InlineData("newMain6")]
+	[InlineData("newMain7")]
+	public void P2LeavesAPunchOnceClose(string script){
+		UnityEngine.Random.InitState(2);
+		MonoBehaviour nm = Scenes.Load(script);
+		Engine.PressKey(KeyCode.X);
+		Engine.Step();
+		Set(nm, "p1_yaruki", 60);
+		Set(nm, "p2_yaruki", 60);
+		Call(nm, "p2_anim", 33, 0f, 1f);
+		for (int frame = 0; frame < 150 && Clip("rv_02") == "a33"; frame++) Engine.Step();
+		Assert.NotEqual("a33", Clip("rv_02"));
 	}
 
 	// The seeds of newMain2 to newMain6 roll a clip id of 0 within the run, which no model has.

@@ -113,8 +113,10 @@ public class HelperTests {
 
 		Near(new Vector3(2, 1.5f, 0), oc.OreBezierP(arc, 0.5f));
 		Near(arc[0], oc.OreBezierP(arc, 0));
+		Near(arc[2], oc.OreBezierP(arc, 1));
 		Vector3[] hump = { new Vector3(0, 0, 0), new Vector3(1, 1, 0), new Vector3(2, 0, 0) };
 		Near(new Vector3(0.5f, 0.625f, 0), oc.OreCatmullP(hump, 0.25f));
+		Near(hump[2], oc.OreCatmullP(hump, 1));
 		Near(new Vector3(0.5f, 0.75f, 0), oc.CalculatePosition(0.5f, new Vector3(0, 0, 0), new Vector3(0, 1, 0), new Vector3(1, 1, 0), new Vector3(1, 0, 0)));
 
 		Vector3[] two = { arc[0], arc[1] };

@@ -125,6 +125,11 @@ public class MenuTests {
 		Vector2 justOut = Pixel(half * 1.15f, 0);
 		Assert.False(gui.touch_chk(50, justOut, 1.0f));
 		Assert.True(gui.touch_chk(50, justOut, 1.2f));
+
+		Engine.Tap(Pixel(0, 0));
+		Engine.Step();
+		gui.drawTex_NX(290, 0, 0, 1, 0, 1, Color.white, false, false, 50);
+		Assert.True(gui.touch_chkN(50));
 	}
 
 	[Fact]
@@ -152,6 +157,18 @@ public class MenuTests {
 		for (int i = 0; i < quads.Length; i++) {
 			float u = digits[i] == 7 ? 1142 : digitU[digits[i]];
 			Assert.Equal(u / 2048, uv[quads[i] * 4 + 2].x, 5);
+		}
+
+		// 1:02.045 as 01 02 04 in digits 0-9 with separators 10 and 11, then 1:02.345 as 01 02 34
+		// in digits 10-19 with separator 20.
+		gui.Clear();
+		gui.drawTime2(0, 0.5f, 0.1f, 0, new TimeSpan(0, 0, 1, 2, 45));
+		gui.drawTime6(0, 0.5f, 0.1f, 0, new TimeSpan(0, 0, 1, 2, 345));
+		gui.UpdateMesh();
+		uv = Uvs();
+		float[] timeU = { 2, 113, 1625, 2, 269, 1838, 2, 638, 1625, 1838, 3305, 1625, 1949, 3305, 2162, 2273 };
+		for (int i = 0; i < timeU.Length; i++) {
+			Assert.Equal(timeU[i] / 2048, uv[(20 + i) * 4 + 2].x, 5);
 		}
 	}
 }
