@@ -647,7 +647,7 @@ public class OreGUI : MonoBehaviour {
 	/// points the opposite way.
 	/// </summary>
 	public Vector2 KakudoKyoriToZahyo(float deg, float l){
-		float theta = deg * Mathf.PI / 180;
+		float theta = deg * Mathf.Deg2Rad;
 		return new Vector2(Mathf.Cos(theta) * l, Mathf.Sin(theta) * l);
 	}
 
@@ -976,7 +976,7 @@ public class OreGUI : MonoBehaviour {
 	/// </summary>
 	private Vector2 rotrot(Vector2 moto, float kakd){
 
-		float theta = (Mathf.PI /180.0f)*kakd;
+		float theta = Mathf.Deg2Rad*kakd;
 
 		return new Vector2(moto.x * Mathf.Cos(theta) - moto.y *  Mathf.Sin(theta), moto.x * Mathf.Sin(theta) + moto.y * Mathf.Cos(theta));
 
@@ -993,7 +993,7 @@ public class OreGUI : MonoBehaviour {
 			kaku = 90.0f - kaku;
 			ko = intersectionOfLines(
 				new Vector2(0.0f,0.0f),
-				new Vector2(20.0f*Mathf.Cos((Mathf.PI /180.0f)*kaku),20.0f*Mathf.Sin((Mathf.PI /180.0f)*kaku)),
+				new Vector2(20.0f*Mathf.Cos(Mathf.Deg2Rad*kaku),20.0f*Mathf.Sin(Mathf.Deg2Rad*kaku)),
 				new Vector2(0.0f,1.0f),
 				new Vector2(100.0f,1.0f)
 			);
@@ -1002,7 +1002,7 @@ public class OreGUI : MonoBehaviour {
 			kaku = 90.0f - kaku;
 			ko = intersectionOfLines(
 				new Vector2(0.0f,0.0f),
-				new Vector2(Mathf.Cos((Mathf.PI /180.0f)*kaku),Mathf.Sin((Mathf.PI /180.0f)*kaku)),
+				new Vector2(Mathf.Cos(Mathf.Deg2Rad*kaku),Mathf.Sin(Mathf.Deg2Rad*kaku)),
 				new Vector2(1.0f,0.0f),
 				new Vector2(1.0f,-100.0f)
 				);
@@ -1190,7 +1190,7 @@ public class OreGUI : MonoBehaviour {
 		
 		// The rotation is skipped at exactly 0 so that unrotated quads avoid the trig calls.
 		if(rot != 0.0f){
-			rot = rot * Mathf.PI /180;
+			rot = rot * Mathf.Deg2Rad;
 			float rotx1 = Mathf.Cos(rot) * (linx1-x) - Mathf.Sin(rot) * (liny1-y);
 			float rotx2 = Mathf.Cos(rot) * (linx2-x) - Mathf.Sin(rot) * (liny2-y);
 			float rotx3 = Mathf.Cos(rot) * (linx3-x) - Mathf.Sin(rot) * (liny3-y);
@@ -1302,7 +1302,7 @@ public class OreGUI : MonoBehaviour {
 		}
 
 		if(rot != 0.0f){
-			rot = rot * Mathf.PI /180;
+			rot = rot * Mathf.Deg2Rad;
 			float rotx1 = Mathf.Cos(rot) * (linx1-x) - Mathf.Sin(rot) * (liny1-y);
 			float rotx2 = Mathf.Cos(rot) * (linx2-x) - Mathf.Sin(rot) * (liny2-y);
 			float rotx3 = Mathf.Cos(rot) * (linx3-x) - Mathf.Sin(rot) * (liny3-y);
@@ -1378,7 +1378,7 @@ public class OreGUI : MonoBehaviour {
 		}
 		
 		if(rot != 0.0f){
-			rot = rot * Mathf.PI /180;
+			rot = rot * Mathf.Deg2Rad;
 			float rotx1 = Mathf.Cos(rot) * (linx1-x) - Mathf.Sin(rot) * (liny1-y);
 			float rotx2 = Mathf.Cos(rot) * (linx2-x) - Mathf.Sin(rot) * (liny2-y);
 			float rotx3 = Mathf.Cos(rot) * (linx3-x) - Mathf.Sin(rot) * (liny3-y);
@@ -1441,7 +1441,7 @@ public class OreGUI : MonoBehaviour {
 		float liny4 = (y - sca*0.5f*asp*(1.0f+dist4.y*0.5f));
 		
 		if(rot != 0.0f){
-			rot = rot * Mathf.PI /180;
+			rot = rot * Mathf.Deg2Rad;
 			float rotx1 = Mathf.Cos(rot) * (linx1-x) - Mathf.Sin(rot) * (liny1-y);
 			float rotx2 = Mathf.Cos(rot) * (linx2-x) - Mathf.Sin(rot) * (liny2-y);
 			float rotx3 = Mathf.Cos(rot) * (linx3-x) - Mathf.Sin(rot) * (liny3-y);
@@ -1507,7 +1507,7 @@ public class OreGUI : MonoBehaviour {
 		float liny4 = (y - sca*0.5f*asp*(1.0f+dist4.y*0.5f));
 		
 		if(rot != 0.0f){
-			rot = rot * Mathf.PI /180;
+			rot = rot * Mathf.Deg2Rad;
 			float rotx1 = Mathf.Cos(rot) * (linx1-x) - Mathf.Sin(rot) * (liny1-y);
 			float rotx2 = Mathf.Cos(rot) * (linx2-x) - Mathf.Sin(rot) * (liny2-y);
 			float rotx3 = Mathf.Cos(rot) * (linx3-x) - Mathf.Sin(rot) * (liny3-y);
@@ -1564,7 +1564,7 @@ public class OreGUI : MonoBehaviour {
 		float liny4 = (y - sca*0.5f*asp*(1.0f+dist4.y*0.5f));
 		
 		if(rot != 0.0f){
-			rot = rot * Mathf.PI /180;
+			rot = rot * Mathf.Deg2Rad;
 			float rotx1 = Mathf.Cos(rot) * (linx1-x) - Mathf.Sin(rot) * (liny1-y);
 			float rotx2 = Mathf.Cos(rot) * (linx2-x) - Mathf.Sin(rot) * (liny2-y);
 			float rotx3 = Mathf.Cos(rot) * (linx3-x) - Mathf.Sin(rot) * (liny3-y);
