@@ -660,8 +660,7 @@ public class OreGUI : MonoBehaviour {
 		
 		float rad = Mathf.Atan2(y, x);
 		float ang = rad * Mathf.Rad2Deg;
-		var returnValue = ang;
-		return returnValue;
+		return ang;
 	}
 
 	#region マル
@@ -2591,7 +2590,7 @@ public class OreGUI : MonoBehaviour {
 		
 		int len = str.Length;
 		
-		float px = (float)len;
+		float px = len;
 		
 		// Starting x so the strip is centred. The 0.37037 and 1.148 factors are the narrow and
 		// wide widths of the extra regions as fractions of a digit.
@@ -2660,7 +2659,7 @@ public class OreGUI : MonoBehaviour {
 		
 		int len = 7;
 		
-		float px = (float)len;
+		float px = len;
 		
 		float four = ((px - 0.5f)*sc_nw +(sc_sp*(px +1))+ (sc_nw*(0.37037036801f)*0.5f) + ( sc_nw*(0.37037036801f) ) )*-0.5f*sub;
 		
@@ -2702,7 +2701,7 @@ public class OreGUI : MonoBehaviour {
 		
 		int len = 6;
 		
-		float px = (float)len;
+		float px = len;
 		
 		float four = ((px - 0.5f)*sc_nw +(sc_sp*(px +1))+ (sc_nw*(1)*0.5f) + ( sc_nw*(1) ) )*-0.5f*sub;
 		
@@ -2751,7 +2750,7 @@ public class OreGUI : MonoBehaviour {
 		
 		int len = 6;
 		
-		float px = (float)len;
+		float px = len;
 		
 		float four = ((px - 0.5f)*sc_nw +(sc_sp*(px +1))+ (sc_nw*(ratio/54)*0.5f) + ( sc_nw*(ratio/54) ) )*-0.5f*sub;
 		
@@ -2810,7 +2809,7 @@ public class OreGUI : MonoBehaviour {
 		
 		int len = 6;
 		
-		float px = (float)len;
+		float px = len;
 		
 		float four = ((px - 0.5f)*sc_nw +(sc_sp*(px +1))+ (sc_nw*(ratio/54)*0.5f) + ( sc_nw*(ratio/54) ) )*-0.5f*sub;
 		// Moves the whole strip left by half a digit width relative to drawTime3.
@@ -2917,7 +2916,7 @@ public class OreGUI : MonoBehaviour {
 		
 		int len = 6;
 		
-		float px = (float)len;
+		float px = len;
 		
 		float four = stg_x;
 		
@@ -2981,7 +2980,7 @@ public class OreGUI : MonoBehaviour {
 		
 		int len = 6;
 		
-		float px = (float)len;
+		float px = len;
 		
 		float four = ((px - 0.5f)*sc_nw +(sc_sp*(px +1))+ (sc_nw*(ratio/54)*0.5f) + ( sc_nw*(ratio/54) ) )*-0.5f*sub;
 		four -= sc_nw*0.5f;
@@ -3042,7 +3041,7 @@ public class OreGUI : MonoBehaviour {
 		
 		int len = 6;
 		
-		float px = (float)len;
+		float px = len;
 		
 		float four = ((px - 0.5f)*sc_nw +(sc_sp*(px +1))+ (sc_nw*(0.370370368f)*0.5f) + ( sc_nw*(0.370370368f) ) )*-0.5f*sub;
 		
@@ -3183,8 +3182,7 @@ public class OreGUI : MonoBehaviour {
 		
 		float rad = Mathf.Atan2(y, x);
 		float ang = rad * Mathf.Rad2Deg;
-		var returnValue = ang;
-		return returnValue;
+		return ang;
 	}
 
 	/// <summary>

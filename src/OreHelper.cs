@@ -507,8 +507,6 @@ public class OreHelper : MonoBehaviour
 
 		}
 
-		List<Vector3> points = new List<Vector3>();
-		points.Add(controlPoints[0]);
 		// _t in 0..1 is spread over the original point count n. For example, n = 4 and _t = 0.6
 		// give span 2 at local t 0.4. _t = 1 is the end of the last span, n - 1, at local t 1.
 		int segment_ = (int)(_t / (1f / tmp.Length));
@@ -553,7 +551,6 @@ public class OreHelper : MonoBehaviour
 	            matrix = new Matrix4x4();
 	            vertexCountDiff = 1;
 	            CheckBoundary = delegate(int i) {
-				        int l = controlPoints.Length;
 				            return true;
 	            };
 
@@ -647,7 +644,6 @@ public Vector3 OreCatmullP (Vector3[] controlPoints, float _t){
 			matrix = new Matrix4x4();
 			vertexCountDiff = 1;
 			CheckBoundary = delegate(int i) {
-				int l = controlPoints.Length;
 				return true;
 			};
 
@@ -685,8 +681,6 @@ public Vector3 OreCatmullP (Vector3[] controlPoints, float _t){
 
 
 
-		List<Vector3> points = new List<Vector3>();
-		points.Add(controlPoints[0]);
 		// _t in 0..1 is spread over the n - 1 spans. For example, 5 points and _t = 0.6 give span
 		// 2 at local t 0.4. _t = 1 is the end of the last span, n - 2, at local t 1.
 		int segment_ = (int)(_t / (1f / (controlPoints.Length-1)));

@@ -123,7 +123,7 @@ public class OreRnd {
 		for(int i=0;i<dist1.Length;++i)dist1[i]=dr1.GetDistRand();
 		for(int i=0;i<dist2.Length;++i)dist2[i]=dr2.GetDistRand();
 		for(int i=0;i<norm.Length;++i)norm[i]=(Random.Range(0f,1f)+Random.Range(0f,1f)+Random.Range(0f,1f)
-			+Random.Range(0f,1f)+Random.Range(0f,1f)+Random.Range(0f,1f))/(float)6;
+			+Random.Range(0f,1f)+Random.Range(0f,1f)+Random.Range(0f,1f))/6f;
 		for(int i=0;i<avrg.Length;++i)avrg[i]=av.GetAvrRand();
 	}
 }

@@ -86,9 +86,8 @@ public class newMain4 : MonoBehaviour {
       p1q = p.transform.localRotation;
     }
     {
-      var pc = p.transform.position;
       // Below y = -28 a character counts as fallen off the stage and is put back at the origin.
-      if ( pc.y <= -28 ) {
+      if ( p.transform.position.y <= -28 ) {
         p.transform.position = Vector3.zero  ;
       }
       if ( r.transform.position.y <= -28 ) {
@@ -125,9 +124,9 @@ public class newMain4 : MonoBehaviour {
     Screen.sleepTimeout = SleepTimeout.NeverSleep;
     cam = Camera.main ;
     // Every object looked up here must exist in the scene, or the later uses fail.
-    p = GameObject.Find("p1_02") as GameObject ;
+    p = GameObject.Find("p1_02") ;
     p_a = p.GetComponent<Animation>() ;
-    r = GameObject.Find("rv_02") as GameObject ;
+    r = GameObject.Find("rv_02") ;
     r_a = r.GetComponent<Animation>();
     oGUI = GameObject.Find("oreGUI").GetComponent<OreGUI>();
     oGUICam = GameObject.Find("oreGUICam").GetComponent<Camera>();
@@ -135,10 +134,10 @@ public class newMain4 : MonoBehaviour {
 
     ot = new OreHelper.OreTouch ();
 
-    p1_tage = GameObject.Find("p1_tage") as GameObject ;
-    p2_tage = GameObject.Find("p2_tage") as GameObject ;
-    p1p = GameObject.Find("p1p") as GameObject ;
-    p2p = GameObject.Find("p2p") as GameObject ;
+    p1_tage = GameObject.Find("p1_tage") ;
+    p2_tage = GameObject.Find("p2_tage") ;
+    p1p = GameObject.Find("p1p") ;
+    p2p = GameObject.Find("p2p") ;
     p_anim( 1, 0f,1f );
     r_anim( 1, 0f,1f );
   }

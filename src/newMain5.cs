@@ -83,9 +83,8 @@ public class newMain5 : MonoBehaviour {
       p1q = p1.transform.localRotation;
     }
     {
-      var pc = p1.transform.position;
       // Falling below y = -28 returns a character to the origin.
-      if ( pc.y <= -28 ) {
+      if ( p1.transform.position.y <= -28 ) {
         p1.transform.position = Vector3.zero  ;
       }
       if ( p2.transform.position.y <= -28 ) {
@@ -116,9 +115,9 @@ public class newMain5 : MonoBehaviour {
     Application.targetFrameRate = 30;
     Screen.sleepTimeout = SleepTimeout.NeverSleep;
     cam = Camera.main ;
-    p1 = GameObject.Find("p1_02") as GameObject ;
+    p1 = GameObject.Find("p1_02") ;
     p1_a = p1.GetComponent<Animation>() ;
-    p2 = GameObject.Find("rv_02") as GameObject ;
+    p2 = GameObject.Find("rv_02") ;
     p2_a = p2.GetComponent<Animation>();
     oGUI = GameObject.Find("oreGUI").GetComponent<OreGUI>();
     oGUICam = GameObject.Find("oreGUICam").GetComponent<Camera>();
@@ -126,10 +125,10 @@ public class newMain5 : MonoBehaviour {
 
     ot = new OreHelper.OreTouch ();
 
-    p1_tage = GameObject.Find("p1_tage") as GameObject ;
-    p2_tage = GameObject.Find("p2_tage") as GameObject ;
-    p1p = GameObject.Find("p1p") as GameObject ;
-    p2p = GameObject.Find("p2p") as GameObject ;
+    p1_tage = GameObject.Find("p1_tage") ;
+    p2_tage = GameObject.Find("p2_tage") ;
+    p1p = GameObject.Find("p1p") ;
+    p2p = GameObject.Find("p2p") ;
     p1_anim( 1, 0f,1f );
     p2_anim( 1, 0f,1f );
   }
