@@ -1025,8 +1025,8 @@ public class OreGUI : MonoBehaviour {
 		
 		// 2D cross product of the two direction vectors. It is zero exactly when they are
 		// parallel.
-		float domirator = dp21x * dp43y - dp21y * dp43x;
-		if (domirator == 0) {
+		float denominator = dp21x * dp43y - dp21y * dp43x;
+		if (denominator == 0) {
 			return result;
 		}
 		
@@ -1034,7 +1034,7 @@ public class OreGUI : MonoBehaviour {
 		float crossP13y = p3.y - p1.y;
 		float numerator = crossP13x * dp43y - crossP13y * dp43x;
 		
-		float t = numerator / domirator;
+		float t = numerator / denominator;
 		
 		result.x = p1.x + t * dp21x;
 		result.y = p1.y + t * dp21y;
