@@ -89,10 +89,10 @@ public class newMain6 : MonoBehaviour
         if(sp_mode == 0)
         {
         //0 p1がp2に追いつく
-        float _py1 = Vector3.Distance(p1.transform.position, p2.transform.position);
+        float fighterDist1 = Vector3.Distance(p1.transform.position, p2.transform.position);
         // Beyond 13 units apart, the character dashes toward the other. Within 13, it only
         // switches motions and bumps.
-        if(_py1 >= 13f)
+        if(fighterDist1 >= 13f)
         {
             if(p1_yaruki >= 50 && Random.Range(0, 30) == 0)
             {
@@ -195,8 +195,8 @@ public class newMain6 : MonoBehaviour
             }
 
         //player2
-        float _py2 = Vector3.Distance(p1.transform.position, p2.transform.position);
-        if(_py2 >= 13f)
+        float fighterDist2 = Vector3.Distance(p1.transform.position, p2.transform.position);
+        if(fighterDist2 >= 13f)
         {
             if(p2_yaruki >= 50 && Random.Range(0, 30) == 0)
             {
@@ -288,33 +288,33 @@ public class newMain6 : MonoBehaviour
         //sp_event
         if(Random.Range(0, 900) == 0)
         {
-            int ia = 1; //王子
+            int rndSp = 1; //王子
 
             if(Random.Range(0, 7) == 0)
             {
-                ia = 21;
+                rndSp = 21;
             }
             else if(Random.Range(0, 7) == 0)
             {
-                ia = 37;
+                rndSp = 37;
             }
             else if(Random.Range(0, 3) == 0)
             {
-                ia = 42;
+                rndSp = 42;
             }
             else if(Random.Range(0, 4) == 0)
             {
-                ia = Random.Range(0, 21);
+                rndSp = Random.Range(0, 21);
             }
             else if(Random.Range(0, 4) == 0)
             {
-                ia = Random.Range(0, 62);
+                rndSp = Random.Range(0, 62);
             }
 
-            float ib = Random.Range(0.33f, 2f);
+            float randSpd = Random.Range(0.33f, 2f);
 
-            p1_anim(ia, 0.66f, ib);
-            p2_anim(ia, 0.66f, ib);
+            p1_anim(rndSp, 0.66f, randSpd);
+            p2_anim(rndSp, 0.66f, randSpd);
 
             // While the special mode is on, all random behaviour is suspended. The characters only
             // keep turning toward each other.

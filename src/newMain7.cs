@@ -27,7 +27,7 @@ public class newMain7 : MonoBehaviour
     int notAnmCnt;
     int totalCnt;
     int omikuji;
-    float aboLate;
+    float aboRate;
     public GameObject abo;
     public GameObject abo_frac;
     public GameObject inu;
@@ -380,8 +380,8 @@ public class newMain7 : MonoBehaviour
                 unkoNum ++;
                 // The counter gives each dropping a unique name, because fracUnko finds objects by
                 // name.
-                GameObject tmp2 = (GameObject)Instantiate(unko, ketu.transform.position, Quaternion.identity);
-                tmp2.name = "unko" + unkoNum;
+                GameObject newUnko = (GameObject)Instantiate(unko, ketu.transform.position, Quaternion.identity);
+                newUnko.name = "unko" + unkoNum;
 
             }else{
 
@@ -458,10 +458,10 @@ public class newMain7 : MonoBehaviour
 
             //per1
 
-            float ddd = Vector3.Distance(p1.transform.position ,p2.transform.position);
+            float fighterDist = Vector3.Distance(p1.transform.position ,p2.transform.position);
             // Beyond 13 units, a fighter that has enough drive (yaruki) lunges at the opponent
             // with a punch clip, 30 to 36.
-            if(ddd >= 13.0f){
+            if(fighterDist >= 13.0f){
 
                 if(p1_yaruki >= 50){
                     if(UnityEngine.Random.Range(0,30) == 0){
@@ -593,7 +593,7 @@ public class newMain7 : MonoBehaviour
 
             //per2
 
-            if(ddd >= 13.0f){
+            if(fighterDist >= 13.0f){
 
                 if(p2_yaruki >= 50){
                     if(UnityEngine.Random.Range(0,30) == 0){
@@ -643,8 +643,8 @@ public class newMain7 : MonoBehaviour
 
             if(p2_yaruki > 130){ //躁的なやつ
                 if(UnityEngine.Random.Range(0,50) == 0){
-                    Vector3 posP1 = p2.transform.position;
-                    if(posP1.y <= 10f){
+                    Vector3 posP2 = p2.transform.position;
+                    if(posP2.y <= 10f){
                         if(UnityEngine.Random.Range(0,12) == 0){
                             p2.GetComponent<Rigidbody>().AddForce(Vector3.up* UnityEngine.Random.Range(20f,40f), ForceMode.Impulse);
                         }else{
@@ -814,7 +814,7 @@ public class newMain7 : MonoBehaviour
 
 
 
-            if(aboLate >= 16){
+            if(aboRate >= 16){
                 // While the bomb rate is high, p1 loses 5% of its score every frame. The int cast
                 // truncates, so a score below 20 loses nothing.
                 p1_score = p1_score - ((int)(p1_score * 0.05f));
@@ -849,13 +849,13 @@ public class newMain7 : MonoBehaviour
             }
 
 
-            // aboLate decays by 0.5% per frame toward 0, and each bomb adds 1. Reaching 16 takes a
+            // aboRate decays by 0.5% per frame toward 0, and each bomb adds 1. Reaching 16 takes a
             // quick burst of bombs, and the warning clears slowly after that.
-            aboLate = aboLate + ((0 - aboLate)* 0.005f);
+            aboRate = aboRate + ((0 - aboRate)* 0.005f);
 
             if(Input.GetKeyDown(KeyCode.X) || Input.GetButtonDown("abo") || Input.GetButtonDown("Fire1")){//重要ぼむぼむ
 
-                aboLate = aboLate + 1f;
+                aboRate = aboRate + 1f;
 
                 // The bomb spawns 8 units above the main camera. It is aimed at a random point on
                 // the line between the fighters, with up to ±0.2 of jitter per axis. The int Range
@@ -1159,7 +1159,7 @@ public class newMain7 : MonoBehaviour
 
 
 
-        aboLate = 0f;
+        aboRate = 0f;
 
         p1_state = 0;
         p2_state = 0;
