@@ -8,7 +8,7 @@ public class posttes1_4 : MonoBehaviour
 {
     public Shader shader;
     Material mat;
-    int bobobo = 0;
+    int rerollCnt = 0;
     public Vector4 opt1 = new Vector4(0.2f, 0.6f, 0.6f,0.21f);
     public Vector4 opt2 = new Vector4(0.2f, 0.6f, 0.6f, 0.21f);
     public Vector4 opt3 = new Vector4(0.2f, 0.6f, 0.6f, 0.21f);
@@ -19,10 +19,10 @@ public class posttes1_4 : MonoBehaviour
     public Vector4 opt3b = new Vector4(0.2f, 0.6f, 0.6f, 0.21f);
     public Vector4 opt4b = new Vector4(0.2f, 0.6f, 0.6f, 0.21f);
     /// <summary>
-    /// popo is the easing divisor. It starts at 90 and is re-rolled to 90.05–241.25, so larger
+    /// easeDiv is the easing divisor. It starts at 90 and is re-rolled to 90.05–241.25, so larger
     /// values mean slower drift.
     /// </summary>
-    float popo = 90;
+    float easeDiv = 90;
     void OnDestroy()
     {
         Destroy(mat);
@@ -105,13 +105,13 @@ public class posttes1_4 : MonoBehaviour
 
     private void OnRenderImage(RenderTexture source, RenderTexture destination)
     {
-        bobobo++;
+        rerollCnt++;
         // The count is in rendered frames, so 480 frames last about 8 s at 60 fps.
-        if (bobobo >= 480)
+        if (rerollCnt >= 480)
         {
-            bobobo = 0;
+            rerollCnt = 0;
 
-            popo = Random.Range(90.05f, 241.25f);
+            easeDiv = Random.Range(90.05f, 241.25f);
             opt1b.x = Random.Range(0.05f, 1.25f);
             opt1b.y = Random.Range(0.05f, 0.95f);
             opt1b.z = Random.Range(0.05f, 0.95f);
@@ -132,26 +132,26 @@ public class posttes1_4 : MonoBehaviour
             opt4b.y = Random.Range(0.97f, 1.5f);
             opt4b.z = Random.Range(0.38f, 0.62f);
         }
-        // Each frame covers 1/popo of the gap. With popo 120, about 98% of a gap is closed before
-        // the next re-roll, since (119/120)^480 ≈ 0.018. With popo 241 only about 86% is closed.
-        opt1.x += (opt1b.x - opt1.x) / popo;
-        opt1.y += (opt1b.y - opt1.y) / popo;
-        opt1.z += (opt1b.z - opt1.z) / popo;
-        opt1.w += (opt1b.w - opt1.w) / popo;
+        // Each frame covers 1/easeDiv of the gap. With easeDiv 120, about 98% of a gap is closed before
+        // the next re-roll, since (119/120)^480 ≈ 0.018. With easeDiv 241 only about 86% is closed.
+        opt1.x += (opt1b.x - opt1.x) / easeDiv;
+        opt1.y += (opt1b.y - opt1.y) / easeDiv;
+        opt1.z += (opt1b.z - opt1.z) / easeDiv;
+        opt1.w += (opt1b.w - opt1.w) / easeDiv;
 
-        opt2.x += (opt2b.x - opt2.x) / popo;
-        opt2.y += (opt2b.y - opt2.y) / popo;
-        opt2.z += (opt2b.z - opt2.z) / popo;
-        opt2.w += (opt2b.w - opt2.w) / popo;
+        opt2.x += (opt2b.x - opt2.x) / easeDiv;
+        opt2.y += (opt2b.y - opt2.y) / easeDiv;
+        opt2.z += (opt2b.z - opt2.z) / easeDiv;
+        opt2.w += (opt2b.w - opt2.w) / easeDiv;
 
-        opt3.x += (opt3b.x - opt3.x) / popo;
-        opt3.y += (opt3b.y - opt3.y) / popo;
-        opt3.z += (opt3b.z - opt3.z) / popo;
-        opt3.w += (opt3b.w - opt3.w) / popo;
+        opt3.x += (opt3b.x - opt3.x) / easeDiv;
+        opt3.y += (opt3b.y - opt3.y) / easeDiv;
+        opt3.z += (opt3b.z - opt3.z) / easeDiv;
+        opt3.w += (opt3b.w - opt3.w) / easeDiv;
 
-        opt4.x += (opt4b.x - opt4.x) / popo;
-        opt4.y += (opt4b.y - opt4.y) / popo;
-        opt4.z += (opt4b.z - opt4.z) / popo;
+        opt4.x += (opt4b.x - opt4.x) / easeDiv;
+        opt4.y += (opt4b.y - opt4.y) / easeDiv;
+        opt4.z += (opt4b.z - opt4.z) / easeDiv;
 
         // Values change every frame, so all four are sent before each blit.
         mat.SetVector("_opt1", opt1); mat.SetVector("_opt2", opt2);
