@@ -39,7 +39,7 @@ public class GenerateWorm : MonoBehaviour
 	public float head_size = 1.0f;
 	public GameObject oya;
 	int attackCnt = 0;
-	int dragomMode = 0;
+	int biteMode = 0;
 	int mainCnt = 0;
     /// <summary>
     /// Builds a chain of nodeNum rigidbodies, each joined to the previous one, with an extra
@@ -149,11 +149,11 @@ public class GenerateWorm : MonoBehaviour
 		mainCnt ++;
 		// Every 400 frames the bite mode may toggle, once.
 		if(mainCnt%400==0){
-			if(dragomMode==1){
-				if(Random.Range(0,100)>=80)dragomMode = 0;
+			if(biteMode==1){
+				if(Random.Range(0,100)>=80)biteMode = 0;
 			}
-			else if(dragomMode==0){
-				if(Random.Range(0,100)>=80)dragomMode = 1;
+			else if(biteMode==0){
+				if(Random.Range(0,100)>=80)biteMode = 1;
 			}
 		}
 			attackCnt++;
@@ -167,7 +167,7 @@ public class GenerateWorm : MonoBehaviour
 				attackCnt = 0;
 			}else if(attackCnt>=dm_actSpace && Random.Range(0, dm_attackRange)==0){
 			//噛む
-			if(dragomMode==1){
+			if(biteMode==1){
 				Rigidbody node = nodes[0].GetComponent<Rigidbody>();
 				// The bite pushes the head toward the main camera, with force scaled by 10.
 				Vector3 impactVec = Random.Range(dm_attackPowMin,dm_attackPowMax)*10 * (Camera.main.transform.position - nodes[0].transform.position).normalized;
