@@ -110,16 +110,16 @@ public class OreMain : MonoBehaviour {
 				oGUI.drawText_2017c (72, "IKRAIZER", posParam [PosType.C].x, posParam [PosType.C].y + 3.373f + yoko_pos_y, 0.32f, 0.62f, Color.white, 0f, 1f, 0, 0);
 				oGUI.drawText_2017c (72, "VERSION 1.0", posParam [PosType.C].x, posParam [PosType.C].y + 3.02f + yoko_pos_y, 0.072f, 0.63f, Color.white, 0f, 1f, 0, 0);
 
-				float sss = 0.84f;
+				float icon_sca = 0.84f;
 				float yoko_pos_z = -0.38f;
 				float yoko_hosei = 1.922f;
-				oGUI.drawTex_NX (294, posParam [PosType.C].x, yoko_pos_z + posParam [PosType.C].y + 1.024f, sss * 0.44f, 0f, 1f, Color.white, false, false, 0);
+				oGUI.drawTex_NX (294, posParam [PosType.C].x, yoko_pos_z + posParam [PosType.C].y + 1.024f, icon_sca * 0.44f, 0f, 1f, Color.white, false, false, 0);
 				oGUI.drawText_2017c (72, "CLASSIC", posParam [PosType.C].x, yoko_pos_z + posParam [PosType.C].y + 0.56f, 0.097f, 0.55f, Color.white, 0f, 1f, 0, 0);
 				oGUI.drawTex_NX (289, posParam [PosType.C].x, yoko_pos_z + posParam [PosType.C].y + 0.86f, yoko_hosei, 0f, 1f, col.trans, false, false, 0);
-				oGUI.drawTex_NX (309, posParam [PosType.C].x - 1.19f, yoko_pos_z + posParam [PosType.C].y - 1.19f + 0.164f, sss * 0.53f, 0f, 1f, Color.white, false, false, 0);
+				oGUI.drawTex_NX (309, posParam [PosType.C].x - 1.19f, yoko_pos_z + posParam [PosType.C].y - 1.19f + 0.164f, icon_sca * 0.53f, 0f, 1f, Color.white, false, false, 0);
 				oGUI.drawText_2017c (72, "TIME ATTACK", posParam [PosType.C].x - 1.19f, yoko_pos_z + posParam [PosType.C].y - 1.49f, 0.097f, 0.45f, Color.white, 0f, 1f, 0, 0);
 				oGUI.drawTex_NX (289, posParam [PosType.C].x - 1.19f, yoko_pos_z + posParam [PosType.C].y - 1.19f, yoko_hosei, 0f, 1f, col.trans, false, false, 0);
-				oGUI.drawTex_NX (308, posParam [PosType.C].x + 1.19f, yoko_pos_z + posParam [PosType.C].y - 1.19f + 0.164f, sss * 0.49f, 0f, 1f, Color.white, false, false, 0);
+				oGUI.drawTex_NX (308, posParam [PosType.C].x + 1.19f, yoko_pos_z + posParam [PosType.C].y - 1.19f + 0.164f, icon_sca * 0.49f, 0f, 1f, Color.white, false, false, 0);
 				oGUI.drawText_2017c (72, "VISUALIZER", posParam [PosType.C].x + 1.19f, yoko_pos_z + posParam [PosType.C].y - 1.49f, 0.097f, 0.45f, Color.white, 0f, 1f, 0, 0);
 				oGUI.drawTex_NX (289, posParam [PosType.C].x + 1.19f, yoko_pos_z + posParam [PosType.C].y - 1.19f, yoko_hosei, 0f, 1f, col.trans, false, false, 0);
 				oGUI.MaruButton (316, posParam [PosType.RB].x - 0.45f * yoko_pos, posParam [PosType.RB].y + 0.45f * yoko_pos, 0.57f * yoko_sca, 0.32f, col.trans, col.defo, 50);
