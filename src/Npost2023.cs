@@ -101,9 +101,9 @@ public class Npost2023 : MonoBehaviour
             _p[i + 36] = Mathf.Lerp(0.5f, _p[i], _p_f[7]);
 
         // 90 degrees gives cos 0, sin 1.
-        float aa = Mathf.Deg2Rad * _p[6];
-        _p[42] = Mathf.Cos(aa);
-        _p[43] = Mathf.Sin(aa);
+        float theta = Mathf.Deg2Rad * _p[6];
+        _p[42] = Mathf.Cos(theta);
+        _p[43] = Mathf.Sin(theta);
 
         // The shader reads the whole set from the one array _arr, so index meanings must match it.
         mat.SetFloatArray("_arr", _p);
@@ -137,9 +137,9 @@ public class Npost2023 : MonoBehaviour
     void Randomize()
     {
         // Colour channels may leave 0–1. Alpha is drawn but never copied into the arrays.
-        float aa=-1, bb=1.66f;
-        _color1 = new Vector4(Random.Range(aa, bb), Random.Range(aa, bb), Random.Range(aa, bb),Random.Range(aa,bb));
-        _color2 = new Vector4(Random.Range(aa, bb), Random.Range(aa, bb), Random.Range(aa, bb), Random.Range(aa, bb));
+        float colMin=-1, colMax=1.66f;
+        _color1 = new Vector4(Random.Range(colMin, colMax), Random.Range(colMin, colMax), Random.Range(colMin, colMax),Random.Range(colMin,colMax));
+        _color2 = new Vector4(Random.Range(colMin, colMax), Random.Range(colMin, colMax), Random.Range(colMin, colMax), Random.Range(colMin, colMax));
 
         _angle = Random.Range(0f, 180f);
         _opacity = Random.Range(0.16f, 1.25f);
